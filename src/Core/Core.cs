@@ -36,6 +36,13 @@ namespace com.mivenia.soltaLio.core
 
         private const String MiveniaDll = "picdb.dll";
 
+        // Mono implementiert kein AnsiBStr-Marshalling
+#if MONO
+        private const UnmanagedType PicdbString = UnmanagedType.BStr;
+#else
+        private const UnmanagedType PicdbString = UnmanagedType.AnsiBStr;
+#endif
+
         private const String ProgrammName = "soltaLio.exe";
 
         private const int _QUIET_YES_ = 1;
@@ -95,42 +102,42 @@ namespace com.mivenia.soltaLio.core
         private static extern int _getQuiet(ref int typ);
 
         [DllImport(MiveniaDll, EntryPoint = "getTopWortList", SetLastError = true)]
-        private static extern int _getToplevelKeywords([MarshalAs(UnmanagedType.AnsiBStr)] ref String values,
+        private static extern int _getToplevelKeywords([MarshalAs(PicdbString)] ref String values,
             String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getWortList", SetLastError = true)]
-        private static extern int _getKeywords([MarshalAs(UnmanagedType.AnsiBStr)] ref String values, String prefix);
+        private static extern int _getKeywords([MarshalAs(PicdbString)] ref String values, String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getTopOrtList", SetLastError = true)]
-        private static extern int _getToplevelLocationNames([MarshalAs(UnmanagedType.AnsiBStr)] ref String values,
+        private static extern int _getToplevelLocationNames([MarshalAs(PicdbString)] ref String values,
             String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getOrtList", SetLastError = true)]
-        private static extern int _getLocationNames([MarshalAs(UnmanagedType.AnsiBStr)] ref String values,
+        private static extern int _getLocationNames([MarshalAs(PicdbString)] ref String values,
             String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getKategorienList", SetLastError = true)]
-        private static extern int _getToplevelCategories([MarshalAs(UnmanagedType.AnsiBStr)] ref String values,
+        private static extern int _getToplevelCategories([MarshalAs(PicdbString)] ref String values,
             String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getKategorienListFlat", SetLastError = true)]
-        private static extern int _getCategories([MarshalAs(UnmanagedType.AnsiBStr)] ref String values, String prefix);
+        private static extern int _getCategories([MarshalAs(PicdbString)] ref String values, String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getPersonList", SetLastError = true)]
-        private static extern int _getPersons([MarshalAs(UnmanagedType.AnsiBStr)] ref String values, String prefix);
+        private static extern int _getPersons([MarshalAs(PicdbString)] ref String values, String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getSichtbarkeitList", SetLastError = true)]
-        private static extern int _getSichtbarkeitsGruppen([MarshalAs(UnmanagedType.AnsiBStr)] ref String values,
+        private static extern int _getSichtbarkeitsGruppen([MarshalAs(PicdbString)] ref String values,
             String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getUserList", SetLastError = true)]
-        private static extern int _getClassicUsers([MarshalAs(UnmanagedType.AnsiBStr)] ref String values, String prefix);
+        private static extern int _getClassicUsers([MarshalAs(PicdbString)] ref String values, String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "getWebUserList", SetLastError = true)]
-        private static extern int _getWebUsers([MarshalAs(UnmanagedType.AnsiBStr)] ref String values, String prefix);
+        private static extern int _getWebUsers([MarshalAs(PicdbString)] ref String values, String prefix);
 
         [DllImport(MiveniaDll, EntryPoint = "VBgetPicdbVersion", SetLastError = true)]
-        private static extern int _getVersion([MarshalAs(UnmanagedType.AnsiBStr)] ref String szVersion);
+        private static extern int _getVersion([MarshalAs(PicdbString)] ref String szVersion);
 
         [DllImport("kernel32.dll", EntryPoint = "LoadLibraryEx", CharSet = CharSet.Auto, SetLastError = true)]
         private static extern IntPtr LoadLibraryEx(String fileName, IntPtr dummy, int flags);
@@ -185,12 +192,12 @@ namespace com.mivenia.soltaLio.core
         private static extern int _readWebUser(
             String login,
             ref UInt32 id,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String name,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String lastname,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String email,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String password,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String language,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String lastlogin,
+            [MarshalAs(PicdbString)] ref String name,
+            [MarshalAs(PicdbString)] ref String lastname,
+            [MarshalAs(PicdbString)] ref String email,
+            [MarshalAs(PicdbString)] ref String password,
+            [MarshalAs(PicdbString)] ref String language,
+            [MarshalAs(PicdbString)] ref String lastlogin,
             ref UInt32 countLogins,
             ref int isAdmin,
             ref int mayDownload,
@@ -203,9 +210,9 @@ namespace com.mivenia.soltaLio.core
         [DllImport(MiveniaDll, EntryPoint = "readWebUserToID", SetLastError = true)]
         private static extern int _readWebUserToID(
             UInt32 id,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String login,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String name,
-            [MarshalAs(UnmanagedType.AnsiBStr)] ref String lastname
+            [MarshalAs(PicdbString)] ref String login,
+            [MarshalAs(PicdbString)] ref String name,
+            [MarshalAs(PicdbString)] ref String lastname
             );
 
         [DllImport(MiveniaDll, EntryPoint = "setSichtbarFuer", SetLastError = true)]
@@ -230,7 +237,7 @@ namespace com.mivenia.soltaLio.core
 
         [DllImport(MiveniaDll, EntryPoint = "getADSCredentials", SetLastError = true)]
         private static extern int _getAdsCredentials(
-             [MarshalAs(UnmanagedType.AnsiBStr)] ref String credentials
+             [MarshalAs(PicdbString)] ref String credentials
             );
 
         [DllImport(MiveniaDll, EntryPoint = "commitChanges", SetLastError = true)]

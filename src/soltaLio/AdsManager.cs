@@ -462,7 +462,7 @@ namespace com.mivenia.soltaLio
                             {
                                 using (
                                     var de =
-                                        new DirectoryEntry(string.Format("LDAP://{0}", propertyItem.ToString())))
+                                        new DirectoryEntry(string.Format("LDAP://{0}/{1}", _domain, propertyItem.ToString())))
                                 {
                                     string login;
                                     try
