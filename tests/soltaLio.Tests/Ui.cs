@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
 using com.mivenia.framework.common.ui.XMessageBox;
+using com.mivenia.soltaLio.core;
 using Xunit;
 
 namespace com.mivenia.soltaLio.Tests
@@ -28,6 +29,22 @@ namespace com.mivenia.soltaLio.Tests
             DlgAdsManager.IsAuthenticated = false;
             DlgAdsManager.Authenticate(Seed, Seed);
             Assert.True(DlgAdsManager.IsAuthenticated);
+        }
+
+        /// <summary>The signature of the ticked items, as the rights dialog makes it.</summary>
+        public static string Signature(string[] classic, string[] classicVisibility, string[] web, string[] webVisibility)
+        {
+            var lists = new[] { Permission.Permissions, Core.VisibilityGroups, Permission.WebPermissions, Core.VisibilityGroups }
+                .Zip(new[] { classic, classicVisibility, web, webVisibility }, (items, ticked) =>
+                {
+                    var list = new CheckedListBox();
+                    foreach (var item in items)
+                    {
+                        list.Items.Add(item, ticked.Contains(item));
+                    }
+                    return list;
+                }).ToArray();
+            return PermissionSignature.GetPermissionSignature(lists[0], lists[1], lists[2], lists[3]);
         }
 
         /// <summary>Runs the action and answers each modal dialog it opens with the next handler; returns the unanswered ones.</summary>
@@ -58,8 +75,8 @@ namespace com.mivenia.soltaLio.Tests
                 };
                 timer.Start();
                 action();
+                Pump(() => queue.Count == 0 && !Application.OpenForms.Cast<Form>().Any(f => f.Modal && f.Visible));
             }
-            Assert.Empty(queue);
             return unexpected;
         }
 
@@ -82,8 +99,45 @@ namespace com.mivenia.soltaLio.Tests
         public static void ClickLink(Control parent, string name)
         {
             var link = Find<LinkLabel>(parent, name);
-            typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });
+            parent.BeginInvoke((Action)(() => typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) })));
+        }
+
+        public static ToolStripItem StatusItem(Form form, string name)
+        {
+            return form.Controls.OfType<StatusStrip>().Single().Items[name];
+        }
+
+        /// <summary>Once the condition holds (checked while messages are pumped), runs the action.</summary>
+        public static void When(Func<bool> condition, Action action)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                if (condition())
+                {
+                    timer.Dispose();
+                    action();
+                }
+            };
+            timer.Start();
+        }
+
+        /// <summary>The directory stand-in reset to its seed.</summary>
+        public static void FreshDirectory()
+        {
+            var folder = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(folder.FullName, "stubs")))
+            {
+                folder = folder.Parent;
+            }
+            using (var start = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash",
+                Path.Combine(folder.FullName, "stubs", "ldap", "start")) { UseShellExecute = false, RedirectStandardOutput = true }))
+            {
+                start.StandardOutput.ReadToEnd();
+                start.WaitForExit();
+                Assert.Equal(0, start.ExitCode);
+            }
         }
 
         /// <summary>An XMessageBox answered with the button of that result.</summary>
@@ -92,20 +146,22 @@ namespace com.mivenia.soltaLio.Tests
             return form => Click(form, "_btn" + result);
         }
 
+        /// <summary>Ticks the items as a click on each does.</summary>
         public static void Check(Control parent, string listName, params string[] items)
         {
             var list = Find<CheckedListBox>(parent, listName);
             foreach (var item in items)
             {
                 list.SetItemChecked(list.Items.IndexOf(item), true);
+                list.SelectedIndex = list.Items.IndexOf(item);
             }
         }
 
         public static object Call(object target, string method, params object[] args)
         {
             var type = target as Type ?? target.GetType();
-            return type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(target is Type ? null : target, args);
+            return type.GetMethods(BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+                .Single(m => m.Name == method && m.GetParameters().Length == args.Length).Invoke(target is Type ? null : target, args);
         }
 
         public static void Pump(Func<bool> until)
