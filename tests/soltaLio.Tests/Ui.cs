@@ -31,6 +31,13 @@ namespace com.mivenia.soltaLio.Tests
             Assert.True(DlgAdsManager.IsAuthenticated);
         }
 
+        /// <summary>A signature made on a fresh copy of the seed.</summary>
+        public static string SignatureAfterFreshDatabase(string[] classic, string[] classicVisibility, string[] web, string[] webVisibility)
+        {
+            FreshDatabase();
+            return Signature(classic, classicVisibility, web, webVisibility);
+        }
+
         /// <summary>The signature of the ticked items, as the rights dialog makes it.</summary>
         public static string Signature(string[] classic, string[] classicVisibility, string[] web, string[] webVisibility)
         {
