@@ -1,26 +1,20 @@
 // Stand-in for the framework assembly System.DirectoryServices.AccountManagement, which Mono
-// lacks: the context, enums and exceptions soltaLio's AdsManager uses, working for real
-// through Mono's System.DirectoryServices against an LDAP server (here stubs/ldap's slapd).
+// lacks: the context and enums soltaLio's AdsManager uses, working for real through Mono's
+// System.DirectoryServices against an LDAP server (here stubs/ldap's slapd).
 using System.Collections.Generic;
-using System.Text;
+using System.Text.RegularExpressions;
 
 namespace System.DirectoryServices.AccountManagement
 {
     public enum ContextType
     {
-        Machine,
-        Domain,
-        ApplicationDirectory
+        Domain
     }
 
     public enum IdentityType
     {
         SamAccountName,
-        Name,
-        UserPrincipalName,
-        DistinguishedName,
-        Sid,
-        Guid
+        Name
     }
 
     public enum GroupScope
@@ -30,45 +24,16 @@ namespace System.DirectoryServices.AccountManagement
         Universal
     }
 
-    public class PrincipalException : Exception
-    {
-        public PrincipalException(string message) : base(message)
-        {
-        }
-    }
-
-    public class NoMatchingPrincipalException : PrincipalException
-    {
-        public NoMatchingPrincipalException(string message) : base(message)
-        {
-        }
-    }
-
-    public class PrincipalExistsException : PrincipalException
-    {
-        public PrincipalExistsException(string message) : base(message)
-        {
-        }
-    }
-
-    /// <summary>The LDAP server <see cref="Name"/>, rooted at LDAP://Name; entries are bound as LDAP://Name/DN
+    /// <summary>The LDAP server named in the constructor, rooted at LDAP://name; entries are bound as LDAP://name/DN
     /// (Mono binds no server-less path).</summary>
     public class PrincipalContext : IDisposable
     {
+        private readonly string _name;
         private readonly string _namingContext;
 
         public PrincipalContext(ContextType contextType, string name)
         {
-            if (contextType == ContextType.Machine)
-            {
-                throw new NotSupportedException("Only directory contexts are supported by this stand-in.");
-            }
-            if (string.IsNullOrEmpty(name))
-            {
-                throw new ArgumentException("The name of the LDAP server is required.", "name");
-            }
-            ContextType = contextType;
-            Name = name;
+            _name = name;
             // Mono cannot bind LDAP://name/rootDSE, but a base search on the root reads the root DSE.
             using (var root = new DirectoryEntry("LDAP://" + name))
             using (var searcher = new DirectorySearcher(root, "(objectClass=*)", new[] { "namingContexts" }, SearchScope.Base))
@@ -76,24 +41,16 @@ namespace System.DirectoryServices.AccountManagement
                 var result = searcher.FindOne();
                 if (result == null || result.Properties["namingContexts"].Count == 0)
                 {
-                    throw new PrincipalException("The server " + name + " reports no naming context.");
+                    throw new InvalidOperationException("The server " + name + " reports no naming context.");
                 }
                 _namingContext = (string)result.Properties["namingContexts"][0];
             }
         }
 
-        public ContextType ContextType { get; private set; }
-
-        public string Name { get; private set; }
-
-        public string ConnectedServer
+        /// <summary>Where new principals are created.</summary>
+        internal string UsersContainer
         {
-            get { return Name; }
-        }
-
-        public string Container
-        {
-            get { return _namingContext; }
+            get { return "CN=Users," + _namingContext; }
         }
 
         public void Dispose()
@@ -102,16 +59,15 @@ namespace System.DirectoryServices.AccountManagement
 
         internal DirectoryEntry Bind(string dn)
         {
-            return new DirectoryEntry("LDAP://" + Name + "/" + dn);
+            return new DirectoryEntry("LDAP://" + _name + "/" + dn);
         }
 
-        /// <summary>DNs of the entries below the naming context (or of the entry baseDn itself) that match the filter.</summary>
-        internal List<string> FindDns(string filter, string baseDn = null)
+        /// <summary>DNs of the entries below the naming context that match the filter.</summary>
+        internal List<string> FindDns(string filter)
         {
             var dns = new List<string>();
-            var scope = baseDn == null ? SearchScope.Subtree : SearchScope.Base;
-            using (var root = Bind(baseDn ?? _namingContext))
-            using (var searcher = new DirectorySearcher(root, filter, new[] { "cn" }, scope))
+            using (var root = Bind(_namingContext))
+            using (var searcher = new DirectorySearcher(root, filter, new[] { "cn" }, SearchScope.Subtree))
             using (var results = searcher.FindAll())
             {
                 foreach (SearchResult result in results)
@@ -122,73 +78,29 @@ namespace System.DirectoryServices.AccountManagement
             return dns;
         }
 
-        /// <summary>The DN of the principal of the given class and identity, or null.</summary>
-        internal string FindDn(IdentityType identityType, string value, string objectClass)
+        /// <summary>The DN of the first entry of the object class that matches the identity filter, or null.</summary>
+        internal string FindDn(string objectClass, string identityFilter)
         {
-            List<string> dns;
-            if (identityType == IdentityType.DistinguishedName)
-            {
-                try
-                {
-                    dns = FindDns("(objectClass=" + objectClass + ")", value);
-                }
-                catch (Exception)
-                {
-                    return null;    // no such entry
-                }
-            }
-            else
-            {
-                dns = FindDns(string.Format("(&(objectClass={0}){1})", objectClass, IdentityFilter(identityType, value)));
-            }
+            var dns = FindDns("(&(objectClass=" + objectClass + ")" + identityFilter + ")");
             return dns.Count > 0 ? dns[0] : null;
         }
 
         internal static string IdentityFilter(IdentityType identityType, string value)
         {
             var v = Escape(value);
-            switch (identityType)
-            {
-                case IdentityType.SamAccountName:
-                    return "(sAMAccountName=" + v + ")";
-                case IdentityType.Name:
-                    return "(|(name=" + v + ")(cn=" + v + "))";
-                default:
-                    throw new NotSupportedException("IdentityType." + identityType + " is not supported by this stand-in.");
-            }
+            return identityType == IdentityType.SamAccountName ? "(sAMAccountName=" + v + ")" : "(|(name=" + v + ")(cn=" + v + "))";
         }
 
+        /// <summary>A filter value escaped as in RFC 4515.</summary>
         internal static string Escape(string value)
         {
-            var sb = new StringBuilder();
-            foreach (var c in value ?? string.Empty)
-            {
-                if (c == '\\' || c == '*' || c == '(' || c == ')' || c == '\0')
-                {
-                    sb.AppendFormat("\\{0:x2}", (int)c);
-                }
-                else
-                {
-                    sb.Append(c);
-                }
-            }
-            return sb.ToString();
+            return Regex.Replace(value ?? string.Empty, @"[\\*()\x00]", m => string.Format("\\{0:x2}", (int)m.Value[0]));
         }
 
-        /// <summary>An RDN value escaped as in RFC 4514.</summary>
+        /// <summary>An RDN value escaped as in RFC 4514: specials anywhere, '#' or ' ' first, ' ' last.</summary>
         internal static string EscapeRdn(string value)
         {
-            var sb = new StringBuilder();
-            for (var i = 0; i < value.Length; i++)
-            {
-                var c = value[i];
-                if (",+\"\\<>;=".IndexOf(c) >= 0 || (i == 0 && (c == '#' || c == ' ')) || (i == value.Length - 1 && c == ' '))
-                {
-                    sb.Append('\\');
-                }
-                sb.Append(c);
-            }
-            return sb.ToString();
+            return Regex.Replace(value, @"[,+""\\<>;=]|^[# ]| \z", @"\$0");
         }
 
         /// <summary>The DN in a path like ldap://server[:port]/DN, as Mono's SearchResult.Path gives it.</summary>

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
@@ -29,14 +30,16 @@ namespace com.mivenia.soltaLio.Tests
             try
             {
                 var result = DialogResult.None;
-                Ui.Answer(() => result = XMessageBox.Show("Wirklich?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true),
+                var text = "Wirklich? " + Guid.NewGuid();
+                Ui.Answer(() => result = XMessageBox.Show(text, "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true),
                     box =>
                     {
                         Ui.Find<CheckBox>(box, "_chkSuppress").Checked = true;
                         Ui.Press(DialogResult.Yes)(box);
                     });
                 Assert.Equal(DialogResult.Yes, result);
-                Assert.Empty(Ui.Answer(() => result = XMessageBox.Show("Wirklich?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true)));
+                var suppressedCount = counts[counts.Count - 1];
+                Assert.Empty(Ui.Answer(() => result = XMessageBox.Show(text, "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true)));
                 Assert.Equal(DialogResult.Yes, result);
 
                 var file = Path.GetTempFileName();
@@ -46,14 +49,15 @@ namespace com.mivenia.soltaLio.Tests
                     CheckedListboxHelper.CheckAll(Ui.Find<CheckedListBox>(manager, "_lstMessages"));
                     Ui.Click(manager, "_btnShowAgain");
                 });
-                Ui.Answer(() => result = XMessageBox.Show("Wirklich?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true),
+                Ui.Answer(() => result = XMessageBox.Show(text, "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true),
                     Ui.Press(DialogResult.No));
                 Assert.Equal(DialogResult.No, result);
+                Assert.Equal(0, counts[counts.Count - 1]);
 
                 XMessageBox.LoadSuppressedMessages(file);
-                Assert.Empty(Ui.Answer(() => result = XMessageBox.Show("Wirklich?", "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true)));
+                Assert.Empty(Ui.Answer(() => result = XMessageBox.Show(text, "Frage", MessageBoxButtons.YesNo, MessageBoxIcon.Question, true)));
                 Assert.Equal(DialogResult.Yes, result);
-                Assert.Equal(new[] { counts[0], 0, counts[0] }, counts.ToArray());
+                Assert.Equal(suppressedCount, counts[counts.Count - 1]);
             }
             finally
             {
