@@ -48,15 +48,7 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                try
-                {
-                    return File.Exists(fileName) ? File.ReadAllText(fileName) : string.Empty;
-                }
-                catch (Exception e)
-                {
-                    Logger.WarnFormat("Protokolldatei {0} konnte nicht gelesen werden: {1}", fileName, e.Message);
-                    return string.Empty;
-                }
+                return File.Exists(fileName) ? File.ReadAllText(fileName) : string.Empty;
             }
         }
 
