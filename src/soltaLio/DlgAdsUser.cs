@@ -10,7 +10,6 @@ namespace com.mivenia.soltaLio
         private static readonly ILog Logger = LogManager.GetLogger(typeof(DlgAdsUser));
         private readonly ToolTip _formToolTip = new ToolTip();
         private readonly string _login;
-        private readonly string _domain;
 
         public DlgAdsUser(string login, string vorName, string nachName, string email, string domain)
         {
@@ -18,7 +17,6 @@ namespace com.mivenia.soltaLio
             {
                 InitializeComponent();
                 _login = login;
-                _domain = domain;
                 Load += OnLoad;
                 KeyDown += OnKeyDown;
 

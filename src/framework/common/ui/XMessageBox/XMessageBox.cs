@@ -95,7 +95,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             using (LogManager.GetTracer(Logger))
             {
                 SuppressedMessage suppressed;
-                if (SuppressedMessages.TryGetValue(caption + Environment.NewLine + text, out suppressed))
+                if (SuppressedMessages.TryGetValue(Key(caption, text), out suppressed))
                 {
                     Logger.DebugFormat("Ausgeblendete Meldung '{0}' mit {1} beantwortet.", caption, suppressed.Result);
                     return suppressed.Result;
@@ -152,14 +152,19 @@ namespace com.mivenia.framework.common.ui.XMessageBox
 
         internal static void ShowAgain(SuppressedMessage message)
         {
-            SuppressedMessages.Remove(message.Caption + Environment.NewLine + message.Text);
+            SuppressedMessages.Remove(Key(message.Caption, message.Text));
             OnCountChanged();
         }
 
         private static void Add(SuppressedMessage message)
         {
-            SuppressedMessages[message.Caption + Environment.NewLine + message.Text] = message;
+            SuppressedMessages[Key(message.Caption, message.Text)] = message;
             OnCountChanged();
+        }
+
+        private static string Key(string caption, string text)
+        {
+            return caption + Environment.NewLine + text;
         }
 
         private static void OnCountChanged()
