@@ -204,7 +204,14 @@ namespace com.mivenia.soltaLio.Tests
             Ui.FreshDatabase();
             var window = Ui.ShowMainWindow();
             window.Location = new Point(40, 50);
-            Ui.Answer(() => window.Close(), Ui.Press(DialogResult.No));
+            var checkboxRowFree = false;
+            Ui.Answer(() => window.Close(), box =>
+            {
+                var suppress = Ui.Find<CheckBox>(box, "_chkSuppress");
+                checkboxRowFree = suppress.Bottom <= Ui.Find<Button>(box, "_btnHelp").Top && suppress.Bottom <= Ui.Find<Panel>(box, "_pnlButtons").Top;
+                Ui.Press(DialogResult.No)(box);
+            });
+            Assert.True(checkboxRowFree);
             Assert.True(window.Visible);
             Ui.Answer(() => window.Close(), Ui.Press(DialogResult.Yes));
             Ui.Dispose(window);

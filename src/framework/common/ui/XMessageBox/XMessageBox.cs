@@ -66,7 +66,7 @@ namespace com.mivenia.framework.common.ui.XMessageBox
                         AddButtons(DialogResult.OK);
                         break;
                 }
-                ArrangeControls();
+                ArrangeControls(suppressible);
             }
         }
 
@@ -209,12 +209,12 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             }
         }
 
-        private void ArrangeControls()
+        private void ArrangeControls(bool suppressible)
         {
             var textSize = _lblText.PreferredSize;
             var top = Math.Max(_picIcon.Bottom, _lblText.Top + textSize.Height) + 12;
             _chkSuppress.Location = new Point(_lblText.Left, top);
-            if (_chkSuppress.Visible)
+            if (suppressible)
             {
                 top = _chkSuppress.Bottom + 6;
             }
