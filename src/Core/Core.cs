@@ -1638,8 +1638,8 @@ namespace com.mivenia.soltaLio.core
 
         public static String ConnectedUser
         {
-            get;
-            private set;
+            get { return _connectedUser; }
+            private set { _connectedUser = value; }
         }
 
         static String _connectedUser = null;

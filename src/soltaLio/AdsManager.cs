@@ -454,7 +454,7 @@ namespace com.mivenia.soltaLio
                         directorySearcher.Filter = ldapFilter;
 
                         // Durchsucht das Verzeichnis nach allen Gruppen mit dem gewünschten Namen
-                        var searchResults = directorySearcher.FindAll();
+                        using (var searchResults = directorySearcher.FindAll())
                         // Durchsucht alle Mitglieder der gewünschten Gruppe
                         foreach (SearchResult result in searchResults)
                         {

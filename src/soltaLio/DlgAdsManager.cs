@@ -718,7 +718,12 @@ namespace com.mivenia.soltaLio
                     protokollText += Environment.NewLine + string.Format("{0}  Probleme mit Web Users", _countWebUsersProblems);
                 }
 
-                if (!_synchWasCancelled)
+                if (e.Error != null)
+                {
+                    XMessageBox.Show("Die ADS Synchronisierung wurde wegen eines Fehlers abgebrochen:" + Environment.NewLine + e.Error.Message,
+                        "Protokoll", MessageBoxButtons.OK, MessageBoxIcon.Error, false);
+                }
+                else if (!_synchWasCancelled)
                 {
                     XMessageBox.Show(
                         "Zusammenfassung der ADS Synchronisierung" + Environment.NewLine + Environment.NewLine + protokollText,
@@ -1800,6 +1805,10 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
+                if (_workerThreadSynch.IsBusy)
+                {
+                    return;
+                }
                 _tsProgress.Visible = true;
                 _tsCancel.Visible = true;
                 _workerThreadSynch.RunWorkerAsync();

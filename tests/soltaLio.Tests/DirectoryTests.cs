@@ -193,6 +193,7 @@ namespace com.mivenia.soltaLio.Tests
         public void PrefixLinkPicksAnExistingGroup()
         {
             var window = MainWindowWithManagementGroups();
+            Control.CheckForIllegalCrossThreadCalls = true;
             try
             {
                 var name = Ui.Find<TextBox>(window, "_txtGroupName");
@@ -201,9 +202,14 @@ namespace com.mivenia.soltaLio.Tests
                 Ui.Answer(() => Ui.ClickLink(window, "_llSelectGroupForPrefix"), select =>
                 {
                     var list = Ui.Find<CheckedListBox>(select, "_lst");
-                    Ui.When(() => list.Items.Count > 0, () =>
+                    Ui.When(() => !Ui.Find<Label>(select, "_lblPleaseWait").Visible, () =>
                     {
                         offered = list.Items.Cast<string>().ToArray();
+                        if (offered.Length == 0)
+                        {
+                            Ui.Click(select, "_btnCancel");
+                            return;
+                        }
                         list.SelectedIndex = 0;
                         Ui.Click(select, "_btnSelect");
                     });
@@ -213,6 +219,7 @@ namespace com.mivenia.soltaLio.Tests
             }
             finally
             {
+                Control.CheckForIllegalCrossThreadCalls = false;
                 Ui.Dispose(window);
             }
         }
@@ -236,11 +243,14 @@ namespace com.mivenia.soltaLio.Tests
             try
             {
                 string protocol = null;
-                Synchronize(window, box =>
+                Ui.Find<ListBox>(window, "_lstGroups").SelectedItem = "Redaktion";
+                Ui.Call(window, "LlSynhcronizeNowLinkClicked", null, null);
+                Ui.Call(window, "LlSynhcronizeNowLinkClicked", null, null);
+                Assert.Empty(Synchronize(window, box =>
                 {
                     protocol = Ui.Text(box, "_lblText");
                     Ui.Press(DialogResult.OK)(box);
-                });
+                }));
                 Assert.Contains(" 3  erzeugt", protocol);
                 foreach (var login in new[] { "amueller", "bschmidt", "cweber" })
                 {

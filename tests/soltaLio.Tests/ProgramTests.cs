@@ -30,6 +30,7 @@ namespace com.mivenia.soltaLio.Tests
                 Ui.Click(dialog, "_btnLogin");
             });
             Assert.True(DlgAdsManager.IsAuthenticated);
+            Assert.Equal("mivenia", Core.ConnectedUser);
         }
 
         [Fact]

@@ -53,13 +53,16 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                _lblPleaseWait.Visible = true;
-                _lst.Visible = false;
+                Invoke(new MethodInvoker(delegate
+                {
+                    _lblPleaseWait.Visible = true;
+                    _lst.Visible = false;
+                }));
                 foreach (var item in _values)
                 {
                     if (!_lst.Items.Contains(item))
                     {
-                        _lst.Items.Add(item);
+                        Invoke(new MethodInvoker(() => _lst.Items.Add(item)));
                     }
                 }
             }
