@@ -53,7 +53,7 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                Invoke(new MethodInvoker(delegate
+                Invoke(new MethodInvoker(() =>
                 {
                     _lblPleaseWait.Visible = true;
                     _lst.Visible = false;
