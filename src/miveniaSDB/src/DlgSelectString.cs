@@ -53,7 +53,7 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                Invoke(new MethodInvoker(() =>
+                _lst.Invoke(new MethodInvoker(() =>
                 {
                     _lblPleaseWait.Visible = true;
                     _lst.Visible = false;
@@ -62,7 +62,7 @@ namespace com.mivenia.soltaLio
                 {
                     if (!_lst.Items.Contains(item))
                     {
-                        Invoke(new MethodInvoker(() => _lst.Items.Add(item)));
+                        _lst.Invoke(new MethodInvoker(() => _lst.Items.Add(item)));
                     }
                 }
             }
