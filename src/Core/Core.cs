@@ -21,15 +21,15 @@ namespace com.mivenia.soltaLio.core
 
         public delegate void DatabaseConnectionStateChanged(bool bIsConnected);
 
-        public static event DatabaseConnectionStateChanged DatabseConnectionChangedEvent;
+        public static event DatabaseConnectionStateChanged DatabaseConnectionChangedEvent;
 
         private static void OnDatabaseConnectionStateChanged(Boolean bIsConnected)
         {
             using (LogManager.GetTracer(Logger))
             {
-                if (DatabseConnectionChangedEvent != null)
+                if (DatabaseConnectionChangedEvent != null)
                 {
-                    DatabseConnectionChangedEvent(bIsConnected);
+                    DatabaseConnectionChangedEvent(bIsConnected);
                 }
             }
         }

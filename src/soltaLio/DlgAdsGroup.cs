@@ -81,7 +81,7 @@ namespace com.mivenia.soltaLio
 
                 if (AdsManager.Instanz(_domain).GroupExists(GroupName))
                 {
-                    ReloadGruop();
+                    ReloadGroup();
                 }
             }
         }
@@ -211,7 +211,7 @@ namespace com.mivenia.soltaLio
                     return;
                 }
 
-                ReloadGruop();
+                ReloadGroup();
             }
         }
 
@@ -224,7 +224,7 @@ namespace com.mivenia.soltaLio
             }
         }
 
-        private void ReloadGruop()
+        private void ReloadGroup()
         {
             using (LogManager.GetTracer(Logger))
             {
@@ -284,7 +284,7 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                ReloadGruop();
+                ReloadGroup();
             }
         }
 

@@ -45,7 +45,7 @@ namespace com.mivenia.soltaLio
             this._btnAddNewGroup = new System.Windows.Forms.Button();
             this._btnRemoveGroup = new System.Windows.Forms.Button();
             this._lstGroups = new System.Windows.Forms.ListBox();
-            this._llSynhcronizeNow = new System.Windows.Forms.LinkLabel();
+            this._llSynchronizeNow = new System.Windows.Forms.LinkLabel();
             this._txtDomain = new System.Windows.Forms.Label();
             this.groupBox3 = new System.Windows.Forms.GroupBox();
             this._lblCountMiveniaClassicPersons = new System.Windows.Forms.Label();
@@ -344,17 +344,17 @@ namespace com.mivenia.soltaLio
             this._lstGroups.SelectedIndexChanged += new System.EventHandler(this.LstGroupsSelectedIndexChanged);
             this._lstGroups.DoubleClick += new System.EventHandler(this.LstGroupsDoubleClick);
             // 
-            // _llSynhcronizeNow
+            // _llSynchronizeNow
             // 
-            this._llSynhcronizeNow.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this._llSynhcronizeNow.AutoSize = true;
-            this._llSynhcronizeNow.Location = new System.Drawing.Point(286, 182);
-            this._llSynhcronizeNow.Name = "_llSynhcronizeNow";
-            this._llSynhcronizeNow.Size = new System.Drawing.Size(171, 13);
-            this._llSynhcronizeNow.TabIndex = 32;
-            this._llSynhcronizeNow.TabStop = true;
-            this._llSynhcronizeNow.Text = "Gruppen mit mivenia synhcronisieren";
-            this._llSynhcronizeNow.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LlSynhcronizeNowLinkClicked);
+            this._llSynchronizeNow.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this._llSynchronizeNow.AutoSize = true;
+            this._llSynchronizeNow.Location = new System.Drawing.Point(286, 182);
+            this._llSynchronizeNow.Name = "_llSynchronizeNow";
+            this._llSynchronizeNow.Size = new System.Drawing.Size(171, 13);
+            this._llSynchronizeNow.TabIndex = 32;
+            this._llSynchronizeNow.TabStop = true;
+            this._llSynchronizeNow.Text = "Gruppen mit mivenia synhcronisieren";
+            this._llSynchronizeNow.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LlSynchronizeNowLinkClicked);
             // 
             // _txtDomain
             // 
@@ -483,7 +483,7 @@ namespace com.mivenia.soltaLio
             this.Controls.Add(this._txtDomain);
             this.Controls.Add(this._btnClose);
             this.Controls.Add(this.groupBox3);
-            this.Controls.Add(this._llSynhcronizeNow);
+            this.Controls.Add(this._llSynchronizeNow);
             this.Controls.Add(this.groupBox1);
             this.Controls.Add(this._statusStrip);
             this.Controls.Add(this._btnHelp);
@@ -529,7 +529,7 @@ namespace com.mivenia.soltaLio
         private System.Windows.Forms.ListBox _lstGroups;
         private System.Windows.Forms.Button _btnEditGroup;
         private System.Windows.Forms.Button _btnImportPersons;
-        private System.Windows.Forms.LinkLabel _llSynhcronizeNow;
+        private System.Windows.Forms.LinkLabel _llSynchronizeNow;
         private System.Windows.Forms.Label _txtDomain;
         private System.Windows.Forms.GroupBox groupBox3;
         private System.Windows.Forms.Button _btnClose;

@@ -1039,7 +1039,7 @@ namespace com.mivenia.soltaLio
                 _formToolTip.SetToolTip(_btnRemoveGroup, "gewählte mivenia Verwaltungsgruppen löschen");
                 _formToolTip.SetToolTip(_btnEditGroup, "gewählte mivenia Verwaltungsgruppe bearbeiten");
                 _formToolTip.SetToolTip(_btnImportPersons, "Alle Personen der gewählten Gruppen" + Environment.NewLine + "in die mivenia Personenliste importieren");
-                _formToolTip.SetToolTip(_llSynhcronizeNow, "mivenia Verwaltungsgruppen mit der Datenbank synchronisieren");
+                _formToolTip.SetToolTip(_llSynchronizeNow, "mivenia Verwaltungsgruppen mit der Datenbank synchronisieren");
             }
         }
 
@@ -1306,7 +1306,7 @@ namespace com.mivenia.soltaLio
 
         private void UpdateEnabling()
         {
-            _llSynhcronizeNow.Enabled = (_lstGroups.SelectedItems.Count > 0);
+            _llSynchronizeNow.Enabled = (_lstGroups.SelectedItems.Count > 0);
             _btnEditGroup.Enabled = (_lstGroups.SelectedItems.Count == 1);
             _btnImportPersons.Enabled = _btnRemoveGroup.Enabled = (_lstGroups.SelectedItems.Count > 0);
             _tsSettingMaster.Visible = PropertiesSoltaLioIsMaster;
@@ -1801,7 +1801,7 @@ namespace com.mivenia.soltaLio
             }
         }
 
-        private void LlSynhcronizeNowLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void LlSynchronizeNowLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             using (LogManager.GetTracer(Logger))
             {
@@ -1838,7 +1838,7 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                _lstGroups.SelectkNone();
+                _lstGroups.SelectNone();
                 _llSelectGroupForPrefix.Enabled = !string.IsNullOrEmpty(_txtGroupName.Text);
                 _btnAddNewGroup.Enabled = !_lstGroups.Contains(_txtGroupName.Text, true);
             }

@@ -230,7 +230,7 @@ namespace com.mivenia.soltaLio.Tests
             var cancel = Ui.StatusItem(window, "_tsCancel");
             return Ui.Answer(() =>
             {
-                Ui.ClickLink(window, "_llSynhcronizeNow");
+                Ui.ClickLink(window, "_llSynchronizeNow");
                 Ui.Pump(() => cancel.Visible);
                 Ui.Pump(() => !cancel.Visible);
             }, answers).ToArray();
@@ -244,8 +244,8 @@ namespace com.mivenia.soltaLio.Tests
             {
                 string protocol = null;
                 Ui.Find<ListBox>(window, "_lstGroups").SelectedItem = "Redaktion";
-                Ui.Call(window, "LlSynhcronizeNowLinkClicked", null, null);
-                Ui.Call(window, "LlSynhcronizeNowLinkClicked", null, null);
+                Ui.Call(window, "LlSynchronizeNowLinkClicked", null, null);
+                Ui.Call(window, "LlSynchronizeNowLinkClicked", null, null);
                 Assert.Empty(Synchronize(window, box =>
                 {
                     protocol = Ui.Text(box, "_lblText");

@@ -5,7 +5,7 @@ namespace com.mivenia.framework.common
 {
     public static class ListBoxExtensions
     {
-        public static void SelectkNone(this ListBox listBox)
+        public static void SelectNone(this ListBox listBox)
         {
             listBox.ClearSelected();
         }
