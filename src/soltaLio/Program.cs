@@ -13,8 +13,8 @@ namespace com.mivenia.soltaLio
     static class Program
     {
         private static readonly ILog Logger = LogManager.GetLogger(typeof(Program));
-        private static bool _pobjIOwnMutex;
-        private static DlgAdsManager _currentRunningpApplication;
+        private static bool _ownsMutex;
+        private static DlgAdsManager _currentRunningApplication;
 
         /// <summary>
         /// Der Haupteinstiegspunkt für die Anwendung.
@@ -27,26 +27,26 @@ namespace com.mivenia.soltaLio
 				Application.ThreadException += ApplicationThreadException;
 				AppDomain.CurrentDomain.UnhandledException += CurrentDomainUnhandledException; 
 
-                Mutex pobjMutex = new Mutex(true, "soltaLio", out _pobjIOwnMutex);
+                Mutex mutex = new Mutex(true, "soltaLio", out _ownsMutex);
 
-                if (_pobjIOwnMutex)
+                if (_ownsMutex)
                 {
                     Application.EnableVisualStyles();
                     Application.SetCompatibleTextRenderingDefault(false);
 
                     LogManager.ReadLogSettings();
 
-                    _currentRunningpApplication = new DlgAdsManager();
+                    _currentRunningApplication = new DlgAdsManager();
                     try
                     {
                         // Authentication and Application Start:
 
                         if (Authenticate(args))
                         {
-                            Application.Run(_currentRunningpApplication);
+                            Application.Run(_currentRunningApplication);
                         }
 
-                        GC.KeepAlive(pobjMutex);
+                        GC.KeepAlive(mutex);
                     }
                     catch (Exception ex)
                     {
