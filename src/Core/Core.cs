@@ -456,33 +456,33 @@ namespace com.mivenia.soltaLio.core
                         return;
                     }
 
-                    String sUser = String.Empty;
-                    String sFirst = String.Empty;
-                    String sLast = String.Empty;
-                    String sLastLogin = String.Empty;
-                    String sPassword = String.Empty;
-                    String sLanguage = String.Empty;
+                    String name = String.Empty;
+                    String lastname = String.Empty;
+                    String email = String.Empty;
+                    String password = String.Empty;
+                    String language = String.Empty;
+                    String lastLogin = String.Empty;
                     UInt32 iID = 0;
                     UInt32 countLogins = 0;
                     UInt32 countDownloads = 0;
                     UInt32 countUploads = 0;
-                    int iAdmin = 0;
-                    int maydownload = 0;
-                    int maydownload2 = 0;
+                    int mayUpload = 0;
+                    int isAdmin = 0;
+                    int mayDownload = 0;
                     int maysee = 0;
                     int retVal = _readWebUser(
                         userLogin,
                         ref iID,
-                        ref sUser,
-                        ref sFirst,
-                        ref sLast,
-                        ref sLastLogin,
-                        ref sPassword,
-                        ref sLanguage,
+                        ref name,
+                        ref lastname,
+                        ref email,
+                        ref password,
+                        ref language,
+                        ref lastLogin,
                         ref countLogins,
-                        ref maydownload,
-                        ref maydownload2,
-                        ref iAdmin,
+                        ref isAdmin,
+                        ref mayDownload,
+                        ref mayUpload,
                         ref maysee,
                         ref countDownloads,
                         ref countUploads
@@ -491,11 +491,11 @@ namespace com.mivenia.soltaLio.core
                     {
                         if (recht == "WEB-IsAdmin")
                         {
-                            maydownload = hasIt ? 1 : 0;
+                            isAdmin = hasIt ? 1 : 0;
                         }
                         if (recht == "WEB-MayDownload")
                         {
-                            maydownload2 = hasIt ? 1 : 0;
+                            mayDownload = hasIt ? 1 : 0;
                         }
                         if (recht == "WEB-MaySeeIPTC")
                         {
@@ -503,18 +503,18 @@ namespace com.mivenia.soltaLio.core
                         }
                         if (recht == "WEB-MayUpload")
                         {
-                            iAdmin = hasIt ? 1 : 0;
+                            mayUpload = hasIt ? 1 : 0;
                         }
                         if (!UpdateWebuser(
                             userLogin,
-                            sUser,
-                            sFirst,
-                            sLast,
-                            sLastLogin,
-                            sPassword,
-                            maydownload != 0,
-                            maydownload2 != 0,
-                            iAdmin != 0,
+                            name,
+                            lastname,
+                            email,
+                            password,
+                            language,
+                            isAdmin != 0,
+                            mayDownload != 0,
+                            mayUpload != 0,
                             maysee != 0
                         ))
                         {
@@ -1172,30 +1172,30 @@ namespace com.mivenia.soltaLio.core
 
         private static IEnumerable<String> GetItems(DescriptionEntity domain, bool topLevelOnly)
         {
-            List<String> allCategoryNames = new List<String>();
+            List<String> allItems = new List<String>();
 
             ListfunktionsDelegate listFunktion = ListFunktion(domain, topLevelOnly);
             if (listFunktion != null)
             {
-                String resultListOfCategorieNames = "";
+                String resultList = "";
 
                 using (new MaxListCountIgnorer())
                 {
-                    listFunktion(ref resultListOfCategorieNames, "");
+                    listFunktion(ref resultList, "");
                 }
 
-                String[] items = resultListOfCategorieNames.Split(
+                String[] items = resultList.Split(
                     '~');
 
-                foreach (String catName in items)
+                foreach (String item in items)
                 {
-                    if (!String.IsNullOrEmpty(catName))
+                    if (!String.IsNullOrEmpty(item))
                     {
-                        allCategoryNames.Add((domain == DescriptionEntity.Persons ? SwapPersonName(catName) : catName));
+                        allItems.Add((domain == DescriptionEntity.Persons ? SwapPersonName(item) : item));
                     }
                 }
             }
-            return allCategoryNames;
+            return allItems;
         }
 
         private static String SwapPersonName(String personName)
@@ -1782,7 +1782,7 @@ namespace com.mivenia.soltaLio.core
                 }
 
                 // insert the person
-                bool flag = _insertPerson(preName, lastName) == 0;
+                bool inserted = _insertPerson(preName, lastName) == 0;
 
                 // reset the silent mode to default value
                 if (_setQuiet(oldQuietMode) != 0)
@@ -1790,7 +1790,7 @@ namespace com.mivenia.soltaLio.core
                     Logger.ErrorFormat("Problem bei setQuiet");
                 }
 
-                return flag;
+                return inserted;
             }
         }
 

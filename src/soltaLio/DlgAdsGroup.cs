@@ -424,12 +424,12 @@ namespace com.mivenia.soltaLio
                 if (string.IsNullOrEmpty(extendLogin)) return;
                 var login = AdsManager.GetLoginFromExtendUser(extendLogin);
 
-                string name;
-                string mail;
-                string groups;
-                if (AdsManager.Instanz(_domain).GetNameAndMailForLogin(login, out name, out mail, out groups))
+                string vorName;
+                string nachName;
+                string email;
+                if (AdsManager.Instanz(_domain).GetNameAndMailForLogin(login, out vorName, out nachName, out email))
                 {
-                    var member = new DlgAdsUser(login, name, mail, groups, _domain);
+                    var member = new DlgAdsUser(login, vorName, nachName, email, _domain);
                     member.ShowDialog();
                 }
             }

@@ -1390,12 +1390,12 @@ namespace com.mivenia.soltaLio
                 var logins = new List<string>();
                 foreach (var miveniaGroup in SelectedManagementGroups)
                 {
-                    var l2 = AdsManager.Instanz(_txtDomain.Text).GetGroupLogins(miveniaGroup);
-                    foreach(var li in l2)
+                    var groupLogins = AdsManager.Instanz(_txtDomain.Text).GetGroupLogins(miveniaGroup);
+                    foreach(var login in groupLogins)
                     {
-                        if (!logins.Contains(li))
+                        if (!logins.Contains(login))
                         {
-                            logins.Add(li);
+                            logins.Add(login);
                         }
                     }
                 }
@@ -1429,8 +1429,8 @@ namespace com.mivenia.soltaLio
                 var logins = new List<string>();
                 foreach (var miveniaGroup in SelectedManagementGroups)
                 {
-                    var l2 = AdsManager.Instanz(_txtDomain.Text).GetGroupLogins(miveniaGroup);
-                    foreach (var login in l2)
+                    var groupLogins = AdsManager.Instanz(_txtDomain.Text).GetGroupLogins(miveniaGroup);
+                    foreach (var login in groupLogins)
                     {
                         string vorName;
                         string nachName;
