@@ -462,7 +462,7 @@ namespace com.mivenia.soltaLio
                             {
                                 using (
                                     var de =
-                                        new DirectoryEntry(string.Format("LDAP://{0}/{1}", _domain, propertyItem.ToString())))
+                                        new DirectoryEntry(string.Format("LDAP://{0}/{1}", _domain, propertyItem)))
                                 {
                                     string login;
                                     try
@@ -1032,8 +1032,7 @@ namespace com.mivenia.soltaLio
                     return login.Trim();
                 }
 
-                var extended = string.Format("{0}: {1} {2} {3}", login, vorName, nachName, email);
-                return extended;
+                return string.Format("{0}: {1} {2} {3}", login, vorName, nachName, email);
             }
         }
 
@@ -1137,10 +1136,9 @@ namespace com.mivenia.soltaLio
                         {
                             using (var groupEntry = result.GetDirectoryEntry())
                             {
-                                var readval = groupEntry.Properties[attributeName].Value as string;
+                                val = groupEntry.Properties[attributeName].Value as string;
                                 Logger.DebugFormat("Attribut {0} der Group '{1} mit Wert '{2}' gelesen", attributeName, groupName,
-                                                   readval);
-                                val = readval;                               
+                                                   val);
                             }
                             return true;
                         }

@@ -874,7 +874,7 @@ namespace com.mivenia.soltaLio
                 if (_txtDomain.InvokeRequired)
                 {
                     var asyncResult = _txtDomain.BeginInvoke(new UpdateUiDelegateBool(OnOnlineStateChanged), bIsOnline);
-                    var result = _txtDomain.EndInvoke(asyncResult);
+                    _txtDomain.EndInvoke(asyncResult);
                     return;
                 }
 
@@ -1084,7 +1084,7 @@ namespace com.mivenia.soltaLio
             if (_txtDomain.InvokeRequired)
             {
                 var asyncResult = _txtDomain.BeginInvoke(new UpdateUiDelegate3Int(LogManagerOnHealthChanged), countInformations, countWarnings, countErrors);
-                var result = _txtDomain.EndInvoke(asyncResult);
+                _txtDomain.EndInvoke(asyncResult);
                 return;
             }
 
@@ -1723,9 +1723,7 @@ namespace com.mivenia.soltaLio
                     if (!_workerThreadSynch.CancellationPending)
                     {
                         // ring progress bar
-                        var percent = (count + 1) * 100 / total;
-                        var cp = (int)percent;
-                        _workerThreadSynch.ReportProgress(cp);
+                        _workerThreadSynch.ReportProgress((count + 1) * 100 / total);
                     }
                     else
                     {
@@ -1756,9 +1754,7 @@ namespace com.mivenia.soltaLio
                         if (!_workerThreadSynch.CancellationPending)
                         {
                             // ring progress bar
-                            var percent = (count + 1) * 100 / total;
-                            var cp = (int)percent;
-                            _workerThreadSynch.ReportProgress(cp);
+                            _workerThreadSynch.ReportProgress((count + 1) * 100 / total);
                         }
                         else
                         {
@@ -1787,9 +1783,7 @@ namespace com.mivenia.soltaLio
                         if (!_workerThreadSynch.CancellationPending)
                         {
                             // ring progress bar
-                            var percent = (count + 1) * 100 / total;
-                            var cp = (int)percent;
-                            _workerThreadSynch.ReportProgress(cp);
+                            _workerThreadSynch.ReportProgress((count + 1) * 100 / total);
                         }
                         else
                         {

@@ -100,8 +100,7 @@ namespace com.mivenia.soltaLio
         /// <param name="e">Zusätzliche Informationen</param>
         private static void CurrentDomainUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            var ex = (Exception)e.ExceptionObject;
-            EndApplicationWithMessage(ex);
+            EndApplicationWithMessage((Exception)e.ExceptionObject);
         }
 
         /// <summary>
@@ -111,8 +110,7 @@ namespace com.mivenia.soltaLio
         /// <param name="e">Zusätzliche Informationen</param>
         private static void ApplicationThreadException(object sender, ThreadExceptionEventArgs e)
         {
-            var ex = e.Exception;
-            EndApplicationWithMessage(ex);
+            EndApplicationWithMessage(e.Exception);
         }
 
         /// <summary>
