@@ -45,7 +45,7 @@ namespace com.mivenia.soltaLio.core
 
         private const String ProgrammName = "soltaLio.exe";
 
-        private const int _QUIET_YES_ = 1;
+        private const int QuietYes = 1;
 
         public const String UserLanguageEnglisch = "en";
         public const String UserLanguageDeutsch = "de";
@@ -1775,7 +1775,7 @@ namespace com.mivenia.soltaLio.core
                 }
 
                 // set silent mode to always yes
-                if (_setQuiet(_QUIET_YES_) != 0)
+                if (_setQuiet(QuietYes) != 0)
                 {
                     Logger.ErrorFormat("Problem bei setQuiet");
                     return false;

@@ -1506,12 +1506,12 @@ namespace com.mivenia.soltaLio
             {
                 switch (PropertiesDefaultSpracheWebuser)
                 {
-                    case "englisch": return "en";
-                    case "französisch": return "fr";
-                    case "spanisch": return "es";
-                    case "italienisch": return "it";
+                    case "englisch": return Core.UserLanguageEnglisch;
+                    case "französisch": return Core.UserLanguageFranzoesisch;
+                    case "spanisch": return Core.UserLanguageSpanisch;
+                    case "italienisch": return Core.UserLanguageItalienisch;
                 }
-                return "de";
+                return Core.UserLanguageDeutsch;
             }
         }
 
