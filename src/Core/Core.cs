@@ -301,7 +301,7 @@ namespace com.mivenia.soltaLio.core
 
         #endregion
 
-        #region "libpircdb wrapper functions"
+        #region "picdb wrapper functions"
 
         /// <summary>
         /// Check for valid library license
