@@ -31,13 +31,13 @@ namespace com.mivenia.soltaLio {
             this._btnCheckAllClassicFunctions = new System.Windows.Forms.Button();
             this.label1 = new System.Windows.Forms.Label();
             this._lstPermissionsClassic = new System.Windows.Forms.CheckedListBox();
-            this._btnCheckNonClassicVisibilityGroups = new System.Windows.Forms.Button();
+            this._btnCheckNoneClassicVisibilityGroups = new System.Windows.Forms.Button();
             this._btnCheckAllClassicVisibilityGroups = new System.Windows.Forms.Button();
             this._lstVisibilityGroupsClassic = new System.Windows.Forms.CheckedListBox();
             this.label2 = new System.Windows.Forms.Label();
             this.tabWeb = new System.Windows.Forms.TabPage();
             this.splitContainer2 = new System.Windows.Forms.SplitContainer();
-            this._btnCheckNonWebFunctions = new System.Windows.Forms.Button();
+            this._btnCheckNoneWebFunctions = new System.Windows.Forms.Button();
             this.label3 = new System.Windows.Forms.Label();
             this._btnCheckAllWebFunctions = new System.Windows.Forms.Button();
             this._lstPermissionsWeb = new System.Windows.Forms.CheckedListBox();
@@ -105,7 +105,7 @@ namespace com.mivenia.soltaLio {
             // 
             // splitContainer1.Panel2
             // 
-            this.splitContainer1.Panel2.Controls.Add(this._btnCheckNonClassicVisibilityGroups);
+            this.splitContainer1.Panel2.Controls.Add(this._btnCheckNoneClassicVisibilityGroups);
             this.splitContainer1.Panel2.Controls.Add(this._btnCheckAllClassicVisibilityGroups);
             this.splitContainer1.Panel2.Controls.Add(this._lstVisibilityGroupsClassic);
             this.splitContainer1.Panel2.Controls.Add(this.label2);
@@ -165,20 +165,20 @@ namespace com.mivenia.soltaLio {
             this._lstPermissionsClassic.Size = new System.Drawing.Size(378, 150);
             this._lstPermissionsClassic.TabIndex = 2;
             // 
-            // _btnCheckNonClassicVisibilityGroups
+            // _btnCheckNoneClassicVisibilityGroups
             // 
-            this._btnCheckNonClassicVisibilityGroups.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this._btnCheckNonClassicVisibilityGroups.Cursor = System.Windows.Forms.Cursors.Hand;
-            this._btnCheckNonClassicVisibilityGroups.FlatAppearance.BorderSize = 0;
-            this._btnCheckNonClassicVisibilityGroups.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this._btnCheckNonClassicVisibilityGroups.Image = global::com.mivenia.soltaLio.Properties.Resources.CheckNone;
-            this._btnCheckNonClassicVisibilityGroups.Location = new System.Drawing.Point(367, 6);
-            this._btnCheckNonClassicVisibilityGroups.Name = "_btnCheckNonClassicVisibilityGroups";
-            this._btnCheckNonClassicVisibilityGroups.Size = new System.Drawing.Size(20, 20);
-            this._btnCheckNonClassicVisibilityGroups.TabIndex = 10;
-            this._btnCheckNonClassicVisibilityGroups.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this._btnCheckNonClassicVisibilityGroups.UseVisualStyleBackColor = true;
-            this._btnCheckNonClassicVisibilityGroups.Click += new System.EventHandler(this.BtnCheckNonClassicVisibilityGroupsClick);
+            this._btnCheckNoneClassicVisibilityGroups.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this._btnCheckNoneClassicVisibilityGroups.Cursor = System.Windows.Forms.Cursors.Hand;
+            this._btnCheckNoneClassicVisibilityGroups.FlatAppearance.BorderSize = 0;
+            this._btnCheckNoneClassicVisibilityGroups.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this._btnCheckNoneClassicVisibilityGroups.Image = global::com.mivenia.soltaLio.Properties.Resources.CheckNone;
+            this._btnCheckNoneClassicVisibilityGroups.Location = new System.Drawing.Point(367, 6);
+            this._btnCheckNoneClassicVisibilityGroups.Name = "_btnCheckNoneClassicVisibilityGroups";
+            this._btnCheckNoneClassicVisibilityGroups.Size = new System.Drawing.Size(20, 20);
+            this._btnCheckNoneClassicVisibilityGroups.TabIndex = 10;
+            this._btnCheckNoneClassicVisibilityGroups.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this._btnCheckNoneClassicVisibilityGroups.UseVisualStyleBackColor = true;
+            this._btnCheckNoneClassicVisibilityGroups.Click += new System.EventHandler(this.BtnCheckNoneClassicVisibilityGroupsClick);
             // 
             // _btnCheckAllClassicVisibilityGroups
             // 
@@ -240,7 +240,7 @@ namespace com.mivenia.soltaLio {
             // 
             // splitContainer2.Panel1
             // 
-            this.splitContainer2.Panel1.Controls.Add(this._btnCheckNonWebFunctions);
+            this.splitContainer2.Panel1.Controls.Add(this._btnCheckNoneWebFunctions);
             this.splitContainer2.Panel1.Controls.Add(this.label3);
             this.splitContainer2.Panel1.Controls.Add(this._btnCheckAllWebFunctions);
             this.splitContainer2.Panel1.Controls.Add(this._lstPermissionsWeb);
@@ -255,20 +255,20 @@ namespace com.mivenia.soltaLio {
             this.splitContainer2.SplitterDistance = 200;
             this.splitContainer2.TabIndex = 0;
             // 
-            // _btnCheckNonWebFunctions
+            // _btnCheckNoneWebFunctions
             // 
-            this._btnCheckNonWebFunctions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this._btnCheckNonWebFunctions.Cursor = System.Windows.Forms.Cursors.Hand;
-            this._btnCheckNonWebFunctions.FlatAppearance.BorderSize = 0;
-            this._btnCheckNonWebFunctions.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this._btnCheckNonWebFunctions.Image = global::com.mivenia.soltaLio.Properties.Resources.CheckNone;
-            this._btnCheckNonWebFunctions.Location = new System.Drawing.Point(367, 6);
-            this._btnCheckNonWebFunctions.Name = "_btnCheckNonWebFunctions";
-            this._btnCheckNonWebFunctions.Size = new System.Drawing.Size(20, 20);
-            this._btnCheckNonWebFunctions.TabIndex = 10;
-            this._btnCheckNonWebFunctions.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            this._btnCheckNonWebFunctions.UseVisualStyleBackColor = true;
-            this._btnCheckNonWebFunctions.Click += new System.EventHandler(this.BtnCheckNonWebFunctionsClick);
+            this._btnCheckNoneWebFunctions.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this._btnCheckNoneWebFunctions.Cursor = System.Windows.Forms.Cursors.Hand;
+            this._btnCheckNoneWebFunctions.FlatAppearance.BorderSize = 0;
+            this._btnCheckNoneWebFunctions.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this._btnCheckNoneWebFunctions.Image = global::com.mivenia.soltaLio.Properties.Resources.CheckNone;
+            this._btnCheckNoneWebFunctions.Location = new System.Drawing.Point(367, 6);
+            this._btnCheckNoneWebFunctions.Name = "_btnCheckNoneWebFunctions";
+            this._btnCheckNoneWebFunctions.Size = new System.Drawing.Size(20, 20);
+            this._btnCheckNoneWebFunctions.TabIndex = 10;
+            this._btnCheckNoneWebFunctions.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
+            this._btnCheckNoneWebFunctions.UseVisualStyleBackColor = true;
+            this._btnCheckNoneWebFunctions.Click += new System.EventHandler(this.BtnCheckNoneWebFunctionsClick);
             // 
             // label3
             // 
@@ -469,9 +469,9 @@ namespace com.mivenia.soltaLio {
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Button _btnCheckAllClassicFunctions;
         private System.Windows.Forms.Button _btnCheckNoneClassicFunctions;
-        private System.Windows.Forms.Button _btnCheckNonClassicVisibilityGroups;
+        private System.Windows.Forms.Button _btnCheckNoneClassicVisibilityGroups;
         private System.Windows.Forms.Button _btnCheckAllClassicVisibilityGroups;
-        private System.Windows.Forms.Button _btnCheckNonWebFunctions;
+        private System.Windows.Forms.Button _btnCheckNoneWebFunctions;
         private System.Windows.Forms.Button _btnCheckAllWebFunctions;
         private System.Windows.Forms.Button _btnCheckAllVisibilityGroupsWeb;
         private System.Windows.Forms.Button _btnCheckNoneVisibilityGroupsWeb;

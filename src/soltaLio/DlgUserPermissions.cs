@@ -166,7 +166,7 @@ namespace com.mivenia.soltaLio {
             }
         }
 
-        private void BtnCheckNonClassicVisibilityGroupsClick(object sender, EventArgs e) {
+        private void BtnCheckNoneClassicVisibilityGroupsClick(object sender, EventArgs e) {
             using (LogManager.GetTracer(Logger)) {
                 CheckedListboxHelper.CheckNone(_lstVisibilityGroupsClassic);
             }
@@ -178,7 +178,7 @@ namespace com.mivenia.soltaLio {
             }
         }
 
-        private void BtnCheckNonWebFunctionsClick(object sender, EventArgs e) {
+        private void BtnCheckNoneWebFunctionsClick(object sender, EventArgs e) {
             using (LogManager.GetTracer(Logger)) {
                 CheckedListboxHelper.CheckNone(_lstPermissionsWeb);
             }
@@ -415,7 +415,7 @@ namespace com.mivenia.soltaLio {
                 _formToolTip.SetToolTip(_btnCheckAllClassicFunctions, "alle auswählen");
                 _formToolTip.SetToolTip(_btnCheckNoneClassicFunctions, "alle abwählen");
                 _formToolTip.SetToolTip(_btnCheckAllClassicVisibilityGroups, "alle auswählen");
-                _formToolTip.SetToolTip(_btnCheckNonClassicVisibilityGroups, "alle abwählen");
+                _formToolTip.SetToolTip(_btnCheckNoneClassicVisibilityGroups, "alle abwählen");
             }
         }
 
