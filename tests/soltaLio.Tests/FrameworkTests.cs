@@ -69,6 +69,7 @@ namespace com.mivenia.soltaLio.Tests
         public void LogManagerCountsWarningsAndErrorsUntilCleared()
         {
             var logger = LogManager.GetLogger(typeof(FrameworkTests));
+            LogManager.ConfigureLogger("com.mivenia", "WARN");
             LogManager.ClearWarning();
             LogManager.ClearError();
             logger.Warn("Warnung im Test");

@@ -190,6 +190,7 @@ namespace com.mivenia.soltaLio.Tests
             DlgAdsManager.PropertiesDefaultPasswordWebuser = "Start123";
             DlgAdsManager.PropertiesSoltaLioIsMaster = false;
             DlgAdsManager.PropertiesAdIsReadOnly = false;
+            DlgAdsManager.PropertiesDiagnoseLevel = "informationen";
             var window = new DlgAdsManager();
             window.Show();
             Pump(() => window.Text.StartsWith("mivenia ADS Manager - ["));
