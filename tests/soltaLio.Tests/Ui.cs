@@ -141,9 +141,8 @@ namespace com.mivenia.soltaLio.Tests
             using (var start = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("bash",
                 Path.Combine(folder.FullName, "stubs", "ldap", "start")) { UseShellExecute = false, RedirectStandardOutput = true }))
             {
-                start.StandardOutput.ReadToEnd();
-                start.WaitForExit();
-                Assert.Equal(0, start.ExitCode);
+                // no wait on the script's exit, which Mono in the test host may miss: it prints this line only just before it exits 0
+                Assert.Contains(" is up on ", start.StandardOutput.ReadToEnd());
             }
         }
 
