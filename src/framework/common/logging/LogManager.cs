@@ -168,20 +168,29 @@ namespace com.mivenia.framework.common.logging
 
         public static void ClearInfo()
         {
-            Clear(InfoFile);
-            _countInfos = 0;
+            lock (Lock)
+            {
+                Clear(InfoFile);
+                _countInfos = 0;
+            }
         }
 
         public static void ClearWarning()
         {
-            Clear(WarningFile);
-            _countWarnings = 0;
+            lock (Lock)
+            {
+                Clear(WarningFile);
+                _countWarnings = 0;
+            }
         }
 
         public static void ClearError()
         {
-            Clear(ErrorFile);
-            _countErrors = 0;
+            lock (Lock)
+            {
+                Clear(ErrorFile);
+                _countErrors = 0;
+            }
         }
 
         private static void Clear(string fileName)

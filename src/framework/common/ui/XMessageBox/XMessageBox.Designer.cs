@@ -17,6 +17,10 @@ namespace com.mivenia.framework.common.ui.XMessageBox
             {
                 components.Dispose();
             }
+            if (disposing && (_picIcon.Image != null))
+            {
+                _picIcon.Image.Dispose();
+            }
             base.Dispose(disposing);
         }
 
