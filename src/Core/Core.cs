@@ -1336,6 +1336,7 @@ namespace com.mivenia.soltaLio.core
                 {
                     RegistryAccessor.HKLMWrite(MiveniaRegistryPathSchema, MiveniaRegistryKeySchema, value);
                 }
+                _miveniaDBSchema = value;
             }
         }
 
@@ -1683,6 +1684,10 @@ namespace com.mivenia.soltaLio.core
                         Logger.Error(result);
                     }
                 }
+                else
+                {
+                    result = "Die mivenia Version konnte nicht ermittelt werden";
+                }
                 return false;
             }
         }
@@ -1721,6 +1726,10 @@ namespace com.mivenia.soltaLio.core
                                 _isConnected = false;
                                 Logger.Error("Zur Nutung von mivenia ADS Manager ist die Classic Version ab 9.400 erforderlich");
                             }
+                        }
+                        else
+                        {
+                            _isConnected = false;
                         }
                     }
                 }

@@ -31,6 +31,15 @@ namespace com.mivenia.soltaLio.Tests
             });
             Assert.True(DlgAdsManager.IsAuthenticated);
             Assert.Equal("mivenia", Core.ConnectedUser);
+
+            // a version that can't be read is neither compatible nor connected
+            var data = System.Environment.GetEnvironmentVariable("PICDB_DATA");
+            File.WriteAllText(data, File.ReadAllText(data).Replace("Version v9.400", "Version unbekannt"));
+            string message;
+            Assert.False(Core.IsCompatibleVersion(out message));
+            Assert.NotEqual("Version ist kompatibel", message);
+            Core.DisconnectFromDatabase();
+            Assert.False(Core.ConnectToDb("mivenia", "mivenia"));
         }
 
         [Fact]
@@ -59,6 +68,7 @@ namespace com.mivenia.soltaLio.Tests
             var window = Ui.ShowMainWindow();
             try
             {
+                Core.Datenbankschema = "mivenia";
                 LogManager.GetLogger(typeof(ProgramTests)).Error("Fehler für die Diagnose");
                 string diagnose = null;
                 Ui.Answer(() => Ui.StatusItem(window, "_btnSettings").PerformClick(), settings =>
@@ -69,6 +79,7 @@ namespace com.mivenia.soltaLio.Tests
                     Ui.Find<TextBox>(settings, "_txtName").Text = "Lizenz";
                     Ui.Find<TextBox>(settings, "_txtKundenummer").Text = "4711";
                     Ui.Find<TextBox>(settings, "_txtCode").Text = "AAAA-BBBB-CCCC-DDDD";
+                    Ui.Find<TextBox>(settings, "_txtDBSchema").Text = "mivenia_neu";
                     Ui.ClickLink(settings, "_llSupport");
                     Ui.When(() => diagnose != null, () =>
                     {
@@ -83,6 +94,7 @@ namespace com.mivenia.soltaLio.Tests
                 Assert.Contains("Fehler für die Diagnose", diagnose);
                 Assert.Equal(0, LogManager.CountErrors);
                 Assert.Equal("englisch", DlgAdsManager.PropertiesDefaultSpracheWebuser);
+                Assert.Equal("mivenia_neu", Core.Datenbankschema);
                 Assert.Equal("AAAA-BBBB-CCCC-DDDD", DlgAdsManager.PropertiesLizenzUserLizenz);
                 Assert.Equal(DlgAdsManager.CommunityEdition, DlgAdsManager.PropertiesLizenzEdition);
                 Assert.Equal(DlgAdsManager.CommunityEdition, Ui.StatusItem(window, "_tsEdition").Text);
