@@ -66,7 +66,10 @@ namespace com.mivenia.soltaLio
                 }
 
                 Logger.DebugFormat("Validierung der Domain {0} erfolgreich.", _domain);
-                _ldapConnection = new DirectoryEntry("LDAP://" + _domain);
+                if (_ldapConnection == null || _ldapConnection.Path != "LDAP://" + _domain)
+                {
+                    _ldapConnection = new DirectoryEntry("LDAP://" + _domain);
+                }
                 _isValid = true;
             }
         }
@@ -472,7 +475,7 @@ namespace com.mivenia.soltaLio
                                     catch (Exception)
                                     {
                                         login = de.Path.Substring(0, de.Path.IndexOf(','))
-                                                .Replace("LDAP://CN=",string.Empty);
+                                                .Replace(string.Format("LDAP://{0}/CN=", _domain),string.Empty);
                                     }
                                     if (login == null)
                                         continue;
@@ -528,7 +531,9 @@ namespace com.mivenia.soltaLio
                         {
                             using (var searcher = new PrincipalSearcher(group))
                             {
-                                foreach (Principal result in searcher.FindAll())
+                                using (var results = searcher.FindAll())
+                                foreach (Principal result in results)
+                                using (result)
                                 {
                                     var de = result.GetUnderlyingObject() as DirectoryEntry;
                                     if (de != null)
@@ -581,7 +586,9 @@ namespace com.mivenia.soltaLio
                         {
                             using (var searcher = new PrincipalSearcher(group))
                             {
-                                foreach (Principal result in searcher.FindAll())
+                                using (var results = searcher.FindAll())
+                                foreach (Principal result in results)
+                                using (result)
                                 {
                                     var de = result.GetUnderlyingObject() as DirectoryEntry;
                                     if (de != null)
@@ -632,7 +639,9 @@ namespace com.mivenia.soltaLio
                         {
                             using (var searcher = new PrincipalSearcher(group))
                             {
-                                foreach (Principal result in searcher.FindAll())
+                                using (var results = searcher.FindAll())
+                                foreach (Principal result in results)
+                                using (result)
                                 {
                                     var de = result.GetUnderlyingObject() as DirectoryEntry;
                                     if (de != null)
@@ -747,6 +756,7 @@ namespace com.mivenia.soltaLio
                                 Filter = "(&(objectClass=group))",
                             };
                             var result = directorySearcher.FindOne();
+                            directorySearcher.Dispose();
                             // Durchsucht das Verzeichnis und sucht nach Übereinstimmungen des Filters
                             // liest den gewünschten Wert aus
                             if (result != null)

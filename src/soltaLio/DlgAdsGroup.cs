@@ -115,12 +115,13 @@ namespace com.mivenia.soltaLio
             using (LogManager.GetTracer(Logger))
             {
                 _domain = domain;
-                var userDialog = new DlgAdsGroup(groupName);
-                
-                if (userDialog.ShowDialog() == DialogResult.OK)
+                using (var userDialog = new DlgAdsGroup(groupName))
                 {
-                    groupName = userDialog.GroupName;
-                    return true;
+                    if (userDialog.ShowDialog() == DialogResult.OK)
+                    {
+                        groupName = userDialog.GroupName;
+                        return true;
+                    }
                 }
                 return false;
             }
@@ -357,6 +358,8 @@ namespace com.mivenia.soltaLio
                     else
                     {
                         Logger.ErrorFormat("Konnte nicht einfügen...");
+                        XMessageBox.Show("Der Benutzer " + extendUser + " konnte nicht zur Gruppe hinzugefügt werden:" + Environment.NewLine +
+                            AdsManager.LatestResultMessage, "Benutzer zur Gruppe hinzufügen", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -429,8 +432,10 @@ namespace com.mivenia.soltaLio
                 string email;
                 if (AdsManager.Instanz(_domain).GetNameAndMailForLogin(login, out vorName, out nachName, out email))
                 {
-                    var member = new DlgAdsUser(login, vorName, nachName, email, _domain);
-                    member.ShowDialog();
+                    using (var member = new DlgAdsUser(login, vorName, nachName, email, _domain))
+                    {
+                        member.ShowDialog();
+                    }
                 }
             }
         }

@@ -738,7 +738,7 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                _timerAzureHeartBeat.Stop();
+                Invoke(new MethodInvoker(_timerAzureHeartBeat.Stop));
                 SynchronizeADS();
             }
         }
@@ -779,17 +779,20 @@ namespace com.mivenia.soltaLio
                 var doExit = false;
                 while (!IsAuthenticated)
                 {
-                    var login = new DlgAuthentication();
-                    var result = login.ShowDialog();
-                    if (!IsAuthenticated && (result == DialogResult.Cancel))
+                    using (var login = new DlgAuthentication())
                     {
-                        doExit = true;
-                        break;
+                        var result = login.ShowDialog();
+                        if (!IsAuthenticated && (result == DialogResult.Cancel))
+                        {
+                            doExit = true;
+                            break;
+                        }
                     }
                 }
                 if (doExit)
                 {
                     Application.Exit();
+                    return;
                 }
                 _txtDomain.Text = PropertiesDomain;
                 ShowMiveniaStatistics();
@@ -1314,9 +1317,9 @@ namespace com.mivenia.soltaLio
             _llCreateSignature.Visible = PropertiesAdIsReadOnly;
 
             _llSelectGroupForPrefix.Enabled = !PropertiesAdIsReadOnly;
-            _btnEditGroup.Enabled = !PropertiesAdIsReadOnly;
+            _btnEditGroup.Enabled &= !PropertiesAdIsReadOnly;
             _btnAddNewGroup.Enabled = !PropertiesAdIsReadOnly;
-            _btnRemoveGroup.Enabled = !PropertiesAdIsReadOnly;
+            _btnRemoveGroup.Enabled &= !PropertiesAdIsReadOnly;
             _txtGroupName.Enabled = !PropertiesAdIsReadOnly;
         }
 
@@ -1594,21 +1597,29 @@ namespace com.mivenia.soltaLio
                 _countGroupsFailed = 0;
 
                 int count = 0;
-                int total = EnumeratorHelper.Count(SelectedLogins);
+                int total = 0;
+                string domain = null;
+                var selectedGroups = new List<string>();
+                Invoke(new MethodInvoker(() =>
+                {
+                    total = EnumeratorHelper.Count(SelectedLogins);
+                    domain = _txtDomain.Text;
+                    selectedGroups.AddRange(SelectedManagementGroups);
+                }));
                 if (PropertiesSoltaLioIsMaster)
                 {
                     total += EnumeratorHelper.Count(Core.WebUsers);
                     total += EnumeratorHelper.Count(Core.ClassicUsers);
                 }
 
-                foreach (var miveniaGroup in SelectedManagementGroups)
+                foreach (var miveniaGroup in selectedGroups)
                 {
                     _countGroups++;
 
                     string signature;
                     if (GetSecuritySignature(miveniaGroup, out signature))
                     {
-                        var logins = AdsManager.Instanz(_txtDomain.Text).GetGroupLogins(miveniaGroup);
+                        var logins = AdsManager.Instanz(domain).GetGroupLogins(miveniaGroup);
                         foreach (var login in logins)
                         {
                             _setUsers.Add(login);
@@ -1665,7 +1676,7 @@ namespace com.mivenia.soltaLio
                             string vorName;
                             string nachName;
                             string email;
-                            if (AdsManager.Instanz(_txtDomain.Text).GetNameAndMailForLogin(login, out vorName, out nachName, out email))
+                            if (AdsManager.Instanz(domain).GetNameAndMailForLogin(login, out vorName, out nachName, out email))
                             {
                                 if (Core.CreateWebuser(login, vorName, nachName, email, PropertiesDefaultPasswordWebuser, DefaultLanguage, false, false, false, false))
                                 {
@@ -1727,6 +1738,7 @@ namespace com.mivenia.soltaLio
                     }
                     else
                     {
+                        _synchWasCancelled = true;
                         return;
                     }
                     count++;
@@ -1758,6 +1770,7 @@ namespace com.mivenia.soltaLio
                         }
                         else
                         {
+                            _synchWasCancelled = true;
                             return;
                         }
                         count++;
@@ -1787,6 +1800,7 @@ namespace com.mivenia.soltaLio
                         }
                         else
                         {
+                            _synchWasCancelled = true;
                             return;
                         }
                         count++;

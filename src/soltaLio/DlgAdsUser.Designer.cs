@@ -17,6 +17,10 @@ namespace com.mivenia.soltaLio
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                _formToolTip.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -29,8 +29,10 @@ namespace com.mivenia.soltaLio
         {
             using (LogManager.GetTracer(Logger))
             {
-                var dlg = new DlgManage(domain);
-                dlg.ShowDialog();
+                using (var dlg = new DlgManage(domain))
+                {
+                    dlg.ShowDialog();
+                }
             }
         }
 

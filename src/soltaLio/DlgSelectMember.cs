@@ -104,8 +104,10 @@ namespace com.mivenia.soltaLio
             using (LogManager.GetTracer(Logger))
             {
                 _domain = domain;
-                var d = new DlgSelectMember();
-                return (d.ShowDialog() == DialogResult.OK) ? d.SelectedUsers : new List<string>();
+                using (var d = new DlgSelectMember())
+                {
+                    return (d.ShowDialog() == DialogResult.OK) ? new List<string>(d.SelectedUsers) : new List<string>();
+                }
             }
         }
 

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using com.mivenia.framework.common;
 using com.mivenia.framework.common.logging;
+using com.mivenia.framework.common.ui.XMessageBox;
 
 namespace com.mivenia.soltaLio
 {
@@ -42,6 +43,11 @@ namespace com.mivenia.soltaLio
             {
                 _lblPleaseWait.Visible = false;
                 _lst.Visible = true;
+                if (e.Error != null)
+                {
+                    XMessageBox.Show("Die Auswahl konnte nicht vollständig geladen werden:" + Environment.NewLine + e.Error.Message,
+                        Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
         }
 
@@ -125,11 +131,13 @@ namespace com.mivenia.soltaLio
             {
 
                 selection = string.Empty;
-                var dlgSelect = new DlgSelectString(caption, values, true);
-                if (dlgSelect.ShowDialog() == DialogResult.OK)
+                using (var dlgSelect = new DlgSelectString(caption, values, true))
                 {
-                    selection = dlgSelect.SelectedItem;
-                    return true;
+                    if (dlgSelect.ShowDialog() == DialogResult.OK)
+                    {
+                        selection = dlgSelect.SelectedItem;
+                        return true;
+                    }
                 }
                 return false;
             }
@@ -140,14 +148,16 @@ namespace com.mivenia.soltaLio
             using (LogManager.GetTracer(Logger))
             {
                 selection = new List<string>();
-                var dlgSelect = new DlgSelectString(caption, values, false);
-                if (dlgSelect.ShowDialog() == DialogResult.OK)
+                using (var dlgSelect = new DlgSelectString(caption, values, false))
                 {
-                    foreach (string item in dlgSelect.SelectedItems)
+                    if (dlgSelect.ShowDialog() == DialogResult.OK)
                     {
-                        selection.Add(item);
+                        foreach (string item in dlgSelect.SelectedItems)
+                        {
+                            selection.Add(item);
+                        }
+                        return true;
                     }
-                    return true;
                 }
                 return false;
             }

@@ -74,7 +74,10 @@ namespace com.mivenia.soltaLio
                     dlgSettings = new DlgSettings();
                 }
 
-                return dlgSettings.ShowDialog(parent) == DialogResult.OK;
+                using (dlgSettings)
+                {
+                    return dlgSettings.ShowDialog(parent) == DialogResult.OK;
+                }
             }
         }
         #endregion
@@ -455,8 +458,10 @@ namespace com.mivenia.soltaLio
 		{
             using (LogManager.GetTracer(Logger))
 			{
-				var dlg = new DlgDiagnose();
-				dlg.ShowDialog();
+				using (var dlg = new DlgDiagnose())
+				{
+					dlg.ShowDialog();
+				}
 			}
 		}
 

@@ -218,8 +218,9 @@ namespace com.mivenia.soltaLio {
         /// <param name="userLogin">Login des Users</param>
         public static void EditUserPermissions(string userLogin) {
             using (LogManager.GetTracer(Logger)) {
-                var dlg = new DlgUserPermissions(userLogin);
-                dlg.ShowDialog();
+                using (var dlg = new DlgUserPermissions(userLogin)) {
+                    dlg.ShowDialog();
+                }
             }
         }
 
@@ -231,9 +232,10 @@ namespace com.mivenia.soltaLio {
         /// <returns>Wurden die Rechte angepasst?</returns>
         public static bool UpdateUserPermissions(string userLogin, string signature) {
             using (LogManager.GetTracer(Logger)) {
-                var dlg = new DlgUserPermissions();
-                dlg.ReloadSignature(signature);
-                return dlg.UpdateRightsOfUser(userLogin);
+                using (var dlg = new DlgUserPermissions()) {
+                    dlg.ReloadSignature(signature);
+                    return dlg.UpdateRightsOfUser(userLogin);
+                }
             }
         }
 
@@ -244,10 +246,11 @@ namespace com.mivenia.soltaLio {
         /// <returns>Die neue Signatur</returns>
         public static string CreateSignature(string groupName) {
             using (LogManager.GetTracer(Logger)) {
-                var dlg = new DlgUserPermissions();
-                if (!String.IsNullOrEmpty(groupName))
-                    dlg.Text += " - Gruppe " + groupName;
-                return dlg.ShowDialog() == DialogResult.OK ? dlg.Signature : string.Empty;
+                using (var dlg = new DlgUserPermissions()) {
+                    if (!String.IsNullOrEmpty(groupName))
+                        dlg.Text += " - Gruppe " + groupName;
+                    return dlg.ShowDialog() == DialogResult.OK ? dlg.Signature : string.Empty;
+                }
             }
         }
 
@@ -260,18 +263,19 @@ namespace com.mivenia.soltaLio {
         public static string UpdateSignature(string signature, string groupName) {
             using (LogManager.GetTracer(Logger)) {
                 _signatureInput = signature;
-                var dlg = new DlgUserPermissions();
-                if (!String.IsNullOrEmpty(groupName))
-                    dlg.Text += " - Gruppe " + groupName;
-                dlg.ReloadSignature(signature);
-                var result = dlg.ShowDialog();
-                if (result == DialogResult.OK) {
-                    return dlg.Signature;
+                using (var dlg = new DlgUserPermissions()) {
+                    if (!String.IsNullOrEmpty(groupName))
+                        dlg.Text += " - Gruppe " + groupName;
+                    dlg.ReloadSignature(signature);
+                    var result = dlg.ShowDialog();
+                    if (result == DialogResult.OK) {
+                        return dlg.Signature;
+                    }
+                    if (result == DialogResult.Cancel) {
+                        return _signatureInput;
+                    }
+                    return " ";
                 }
-                if (result == DialogResult.Cancel) {
-                    return _signatureInput;
-                }
-                return " ";
             }
         }
         #endregion
@@ -484,12 +488,10 @@ namespace com.mivenia.soltaLio {
                 }
 
                 if (e.KeyCode == Keys.C && e.Control) {
-                    if (String.IsNullOrEmpty(_lblMiveniaSignature.Text)) {
-                        _lblMiveniaSignature.Text = PermissionSignature.GetPermissionSignature(_lstPermissionsClassic,
-                                                                                              _lstVisibilityGroupsClassic,
-                                                                                              _lstPermissionsWeb,
-                                                                                              _lstVisibilityGroupsWeb);
-                    }
+                    _lblMiveniaSignature.Text = PermissionSignature.GetPermissionSignature(_lstPermissionsClassic,
+                                                                                          _lstVisibilityGroupsClassic,
+                                                                                          _lstPermissionsWeb,
+                                                                                          _lstVisibilityGroupsWeb);
                     if (!String.IsNullOrEmpty(_lblMiveniaSignature.Text)) {
                         Clipboard.SetText(_lblMiveniaSignature.Text);
                     }

@@ -82,11 +82,13 @@ namespace com.mivenia.soltaLio
 
             while (!DlgAdsManager.IsAuthenticated)
             {
-                DlgAuthentication dialog = new DlgAuthentication();
-                var result = dialog.ShowDialog();
-                if (!DlgAdsManager.IsAuthenticated &&  result == DialogResult.Cancel)
+                using (DlgAuthentication dialog = new DlgAuthentication())
                 {
-                    return false;
+                    var result = dialog.ShowDialog();
+                    if (!DlgAdsManager.IsAuthenticated &&  result == DialogResult.Cancel)
+                    {
+                        return false;
+                    }
                 }
             }
 

@@ -286,13 +286,25 @@ namespace System.DirectoryServices.AccountManagement
             return found.Count > 0 ? found[0] : null;
         }
 
-        public List<Principal> FindAll()
+        public PrincipalSearchResult<Principal> FindAll()
         {
             var name = _queryFilter.Name;
             var match = name == null ? string.Empty : "(name=" + PrincipalContext.Escape(name).Replace("\\2a", "*") + ")";
             var filter = "(&(objectClass=group)" + match + ")";
             var context = _queryFilter.Context;
-            return context.FindDns(filter).ConvertAll(dn => (Principal)new GroupPrincipal(context) { DistinguishedName = dn });
+            return new PrincipalSearchResult<Principal>(context.FindDns(filter).ConvertAll(dn => (Principal)new GroupPrincipal(context) { DistinguishedName = dn }));
+        }
+
+        public void Dispose()
+        {
+        }
+    }
+
+    /// <summary>The principals a search found; the search holds nothing open once it has run.</summary>
+    public class PrincipalSearchResult<T> : List<T>, IDisposable
+    {
+        internal PrincipalSearchResult(IEnumerable<T> found) : base(found)
+        {
         }
 
         public void Dispose()

@@ -271,6 +271,15 @@ namespace com.mivenia.soltaLio.Tests
                 Assert.True(Core.ReadWebuser("amueller", ref id, ref name, ref lastname, ref email, ref password, ref language, ref lastlogin,
                     ref logins, ref admin, ref download, ref upload, ref iptc, ref downloads, ref uploads));
                 Assert.Equal(new[] { "Anna", "Müller", "anna.mueller@mivenia.test", "Start123", "de" }, new[] { name, lastname, email, password, language });
+
+                // a cancelled run ends without a summary
+                var cancel = Ui.StatusItem(window, "_tsCancel");
+                Assert.Empty(Ui.Answer(() =>
+                {
+                    Ui.Call(window, "LlSynchronizeNowLinkClicked", null, null);
+                    Ui.Call(window, "TsCancelClick", null, null);
+                    Ui.Pump(() => !cancel.Visible);
+                }));
             }
             finally
             {

@@ -54,6 +54,8 @@ namespace com.mivenia.soltaLio.Tests
                 var counts = new[] { "_lblCountMiveniaClassicUser", "_lblCountMiveniaWebUser", "_lblCountMiveniaVisibilityGroups",
                     "_lblCountMiveniaPermissions", "_lblCountMiveniaClassicPersons" }.Select(label => Ui.Text(window, label).Split(' ')[0]);
                 Assert.Equal(new[] { "2", "1", "3", "6", "3" }, counts);
+                Assert.False(Ui.Find<Button>(window, "_btnEditGroup").Enabled);
+                Assert.False(Ui.Find<Button>(window, "_btnRemoveGroup").Enabled);
             }
             finally
             {
@@ -113,6 +115,7 @@ namespace com.mivenia.soltaLio.Tests
             var window = Ui.ShowMainWindow();
             try
             {
+                string copied = null;
                 Ui.Answer(() => Ui.Call(window, "OnKeyDown", new KeyEventArgs(Keys.F12)), manage =>
                 {
                     var users = Ui.Find<ListBox>(manage, "_lstUsers");
@@ -125,12 +128,15 @@ namespace com.mivenia.soltaLio.Tests
                     Assert.Equal("Berechtigungen - redakteur [Classic]", permissions.Text);
                     Ui.Check(permissions, "_lstPermissionsClassic", "CLASSIC-BILD-Exportieren");
                     Ui.Check(permissions, "_lstVisibilityGroupsClassic", "Intern");
+                    Ui.Call(permissions, "OnKeyDown", permissions, new KeyEventArgs(Keys.Control | Keys.C));
+                    copied = Ui.Text(permissions, "_lblMiveniaSignature");
                     Ui.Click(permissions, "_btnClose");
                 });
                 Assert.True(Core.HasClassicUserPermission("redakteur", "CLASSIC-BILD-Exportieren"));
                 Assert.True(Core.HasClassicUserPermission("redakteur", "CLASSIC-BILD-Importieren"));
                 Assert.True(Core.HasClassicUserVisibilityGroup("redakteur", "Intern"));
                 Assert.False(Core.HasClassicUserVisibilityGroup("redakteur", "Presse"));
+                Assert.Equal(PermissionSignature.GetPermissionSignature("redakteur"), copied);
             }
             finally
             {
